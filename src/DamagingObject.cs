@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DamagingObject : MonoBehaviour
+{
+    public float damageAmount;
+}

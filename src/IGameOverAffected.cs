@@ -1,0 +1,4 @@
+public interface IGameOverAffected
+{
+    void OnGameOver();
+}

@@ -1,0 +1,4 @@
+public interface IProjectileTypeAffected
+{
+    void OnTypedProjectileHit();
+}
