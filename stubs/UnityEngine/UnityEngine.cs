@@ -115,9 +115,11 @@ public static class Time
     public static void Advance(float seconds)
     {
         var end = time + seconds;
-        while (pending.Count > 0 && pending.Min(invoke => invoke.due) <= end)
+        while (pending.Count > 0)
         {
             var next = pending.MinBy(invoke => invoke.due);
+            if (next.due > end)
+                break;
             pending.Remove(next);
             time = next.due;
             next.action();
