@@ -27,7 +27,10 @@ public class ChangeMaterialOnTypedProjectileHit : MonoBehaviour, IProjectileType
         // Without a MeshRenderer on this object, every hit does nothing rather than throwing. A
         // missing newMaterial clears the renderer's material.
         if (!hasChangedMaterial && myMeshRenderer != null)
+        {
             myMeshRenderer.material = newMaterial;
+            hasChangedMaterial = true;
+        }
 
     }
 }
